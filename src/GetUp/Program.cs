@@ -1,0 +1,34 @@
+using System;
+using Microsoft.Win32;
+using System.Windows.Forms;
+using System.Threading;
+using System.IO;
+
+namespace GetUp
+{
+    static class Program
+    {
+        static Mutex mutex = new Mutex(false, "GetUp_Mutex_cyrobex.org", out solo);
+
+        [STAThread]
+        static void Main()
+        {
+            if (solo == true)
+            {
+                if (File.Exists(Environment.CurrentDirectory+@"\old_getup.exe"))
+                {
+                    File.Delete(Environment.CurrentDirectory+@"\old_getup.exe");
+                }
+                Application.EnableVisualStyles();
+                Application.SetCompatibleTextRenderingDefault(false);
+                Application.Run(new winMAIN());
+            }
+            else
+            {
+                Application.Restart();
+            }
+        }
+
+        static bool solo;
+    }
+}
