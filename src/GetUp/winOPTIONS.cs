@@ -22,21 +22,21 @@ namespace GetUp
             {
                 mainWIN.Register(0);
                 mainWIN.registry.SetValue("amelody", str_amelody, Microsoft.Win32.RegistryValueKind.String);
-                mainWIN.registry.SetValue("check1",0, Microsoft.Win32.RegistryValueKind.String);
+                mainWIN.registry.SetValue("check1", "0", Microsoft.Win32.RegistryValueKind.String);
             }
             else
             {
-                mainWIN.registry.SetValue("check1", 1, Microsoft.Win32.RegistryValueKind.String);
+                mainWIN.registry.SetValue("check1", "1", Microsoft.Win32.RegistryValueKind.String);
             }
             if (chkEMELODY.Checked == false && boxEMELODY.Text.Length > 2)
             {
                 mainWIN.Register(0);
                 mainWIN.registry.SetValue("emelody", str_emelody, Microsoft.Win32.RegistryValueKind.String);
-                mainWIN.registry.SetValue("check2", 0, Microsoft.Win32.RegistryValueKind.String);
+                mainWIN.registry.SetValue("check2", "0", Microsoft.Win32.RegistryValueKind.String);
             }
             else
             {
-                mainWIN.registry.SetValue("check2", 1, Microsoft.Win32.RegistryValueKind.String);
+                mainWIN.registry.SetValue("check2", "1", Microsoft.Win32.RegistryValueKind.String);
             }
             mainWIN.Melodies();
             this.Close();

@@ -13,8 +13,8 @@ namespace GetUp
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.ProgressBar boxPROGRESS;
         private System.Windows.Forms.Label boxSTATUS;
-        private string path = Environment.CurrentDirectory+@"\";
-        private string exe = Application.ExecutablePath.Remove(0, Application.ExecutablePath.LastIndexOf(@"\") + 1);
+        private string path = Environment.CurrentDirectory+Path.DirectorySeparatorChar;
+        private string exe = Application.ExecutablePath.Remove(0, Application.ExecutablePath.LastIndexOf(Path.DirectorySeparatorChar) + 1);
 
         public winUPDATE()
         {
@@ -28,7 +28,7 @@ namespace GetUp
         {
             try
             {
-                Uri url = new Uri("http://cyrobex.org/downloads/getup/update/upd.exe");
+                Uri url = new Uri(System.Configuration.ConfigurationManager.AppSettings["UpdateUrl"]);
                 WebClient req = new WebClient();
                 req.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(updater_DownloadFileCompleted);
                 req.DownloadProgressChanged += new DownloadProgressChangedEventHandler(updater_DownloadProgressChanged);
@@ -67,6 +67,7 @@ namespace GetUp
                 File.Move(this.path + this.exe + "_new_getup.exe", this.path + "getup.exe");
                 Application.Exit();
                 System.Diagnostics.Process.Start(this.path + "getup.exe");
+                Environment.Exit(0);
             }
             catch (Exception ex)
             {

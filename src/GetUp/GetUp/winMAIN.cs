@@ -29,7 +29,7 @@ namespace GetUp
         private int month;
         public WindowsMediaPlayerClass player = new WindowsMediaPlayerClass();
         public WindowsMediaPlayerClass player2 = new WindowsMediaPlayerClass();
-        private string path = (Environment.CurrentDirectory + @"\");
+        private string path = (Environment.CurrentDirectory + Path.DirectorySeparatorChar);
         public static RegistryKeyPermissionCheck regperm = RegistryKeyPermissionCheck.ReadWriteSubTree;
         private int hour;
         private GroupBox groupBox1;
@@ -87,7 +87,7 @@ namespace GetUp
             try
             {
                 System.Net.WebClient client = new System.Net.WebClient();
-                Uri address = new Uri("http://update-server.example/downloads/getup/update/version.txt");
+                Uri address = new Uri(System.Configuration.ConfigurationManager.AppSettings["VersionUrl"]);
                 client.DownloadStringCompleted += new System.Net.DownloadStringCompletedEventHandler(this.updater_DownloadStringCompleted);
                 client.DownloadStringAsync(address);
             }
@@ -132,7 +132,7 @@ namespace GetUp
             }
             else
             {
-                this.player.URL = this.path + @"data\amelody.mp3";
+                this.player.URL = Path.Combine(this.path, Path.Combine("data", "amelody.mp3"));
                 this.win_OPTIONS.chkAMELODY.Checked = true;
                 this.win_OPTIONS.boxAMELODY.Enabled = false;
                 this.win_OPTIONS.boxAMELODY.Text = Amelody;
@@ -148,7 +148,7 @@ namespace GetUp
             }
             else
             {
-                this.player2.URL = this.path + @"data\emelody.mp3";
+                this.player2.URL = Path.Combine(this.path, Path.Combine("data", "emelody.mp3"));
                 this.win_OPTIONS.chkEMELODY.Checked = true;
                 this.win_OPTIONS.boxEMELODY.Enabled = false;
                 this.win_OPTIONS.boxEMELODY.Text = Emelody;
@@ -427,8 +427,7 @@ namespace GetUp
             {
                 try
                 {
-                    this.Register(1);
-                    this.registry.DeleteValue(this.boxEVENTS.SelectedItem.ToString());
+                    this.regevt.DeleteValue(this.boxEVENTS.SelectedItem.ToString());
                     this.SyncEvents();
                 }
                 catch (Exception exception)
@@ -447,7 +446,7 @@ namespace GetUp
                 while (number < this.vEventsTitle.Length)
                 {
                     DateTime now = DateTime.Now;
-                    DateTime dt = Convert.ToDateTime(this.GetData("date", this.vEventsTitle[number]).Replace(",", "/") + " " + this.GetData("time", this.vEventsTitle[number]).Replace(",", "/"));
+                    DateTime dt = DateTime.ParseExact(this.GetData("date", this.vEventsTitle[number]).Replace(",", ".") + " " + this.GetData("time", this.vEventsTitle[number]).Replace(",", "/"), "dd.MM.yyyy HH:mm", System.Globalization.CultureInfo.InvariantCulture);
                     if (dt <= now)
                     {
                         this.trigger++;
