@@ -15,9 +15,9 @@ namespace GetUp
         {
             if (solo == true)
             {
-                if (File.Exists(Path.Combine(Environment.CurrentDirectory, "old_getup.exe")))
+                if (File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "old_getup.exe")))
                 {
-                    File.Delete(Path.Combine(Environment.CurrentDirectory, "old_getup.exe"));
+                    File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "old_getup.exe"));
                 }
                 Application.EnableVisualStyles();
                 Application.SetCompatibleTextRenderingDefault(false);
@@ -25,7 +25,7 @@ namespace GetUp
             }
             else
             {
-                Application.Restart();
+                return;
             }
         }
 

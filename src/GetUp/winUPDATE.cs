@@ -13,7 +13,7 @@ namespace GetUp
         private System.Windows.Forms.GroupBox groupBox1;
         private System.Windows.Forms.ProgressBar boxPROGRESS;
         private System.Windows.Forms.Label boxSTATUS;
-        private string path = Environment.CurrentDirectory+Path.DirectorySeparatorChar;
+        private string path = AppDomain.CurrentDomain.BaseDirectory;
         private string exe = Application.ExecutablePath.Remove(0, Application.ExecutablePath.LastIndexOf(Path.DirectorySeparatorChar) + 1);
 
         public winUPDATE()
@@ -52,6 +52,11 @@ namespace GetUp
         /// </summary>
         private void updater_DownloadFileCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
         {
+            if (e.Error != null)
+            {
+                System.Windows.Forms.MessageBox.Show(e.Error.ToString(), "ERROR");
+                return;
+            }
             this.boxSTATUS.Text = "可执行文件下载完成...";
             this.UpdateFiles();
         }

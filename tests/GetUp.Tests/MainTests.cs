@@ -1,4 +1,5 @@
 using System;
+using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using NUnit.Framework;
@@ -11,6 +12,18 @@ namespace GetUp.Tests
         [Test]
         public void StartShowsNowEventsAndTray()
         {
+            FieldInfo solo = typeof(winMAIN).Assembly.GetType("GetUp.Program").GetField("solo", BindingFlags.Static | BindingFlags.NonPublic);
+            solo.SetValue(null, false);
+            try
+            {
+                typeof(winMAIN).Assembly.GetType("GetUp.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+            }
+            finally
+            {
+                solo.SetValue(null, true);
+            }
+            Assert.AreEqual(0, Application.OpenForms.Count);
+
             this.Start("Dentist", "Teeth§01.02.2099§09:30");
             DateTime now = DateTime.Now;
             Assert.AreEqual(now.Day, int.Parse(Find<MaskedTextBox>(this.main, "boxDAY").Text));
@@ -44,6 +57,16 @@ namespace GetUp.Tests
             Assert.AreEqual("GET UP !!!!!", this.main.boxSTATUS.Text);
             Assert.IsTrue(this.main.Visible);
             Assert.IsTrue(Playing(this.main.player));
+
+            Find<Button>(this.main, "btnUNSET").PerformClick();
+            Find<MaskedTextBox>(this.main, "boxDAY").Text = "31";
+            Find<ComboBox>(this.main, "boxMONTH").SelectedIndex = 11;
+            Find<MaskedTextBox>(this.main, "boxYEAR").Text = (DateTime.Now.Year - 1).ToString();
+            Find<MaskedTextBox>(this.main, "boxHOUR").Text = "23";
+            Find<MaskedTextBox>(this.main, "boxMINUTE").Text = "59";
+            Find<Button>(this.main, "btnSET").PerformClick();
+            Call(this.main, "timer_Tick", null, EventArgs.Empty);
+            Assert.AreEqual("GET UP !!!!!", this.main.boxSTATUS.Text);
         }
 
         [Test]

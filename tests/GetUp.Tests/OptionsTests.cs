@@ -31,7 +31,7 @@ namespace GetUp.Tests
             Assert.AreEqual("0", key.GetValue("check1"));
             Assert.AreEqual("1", key.GetValue("check2"));
             Assert.AreEqual(alarm, this.main.player.URL);
-            Assert.AreEqual(Path.Combine(Environment.CurrentDirectory, Path.Combine("data", "emelody.mp3")), this.main.player2.URL);
+            Assert.AreEqual(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Path.Combine("data", "emelody.mp3")), this.main.player2.URL);
         }
 
         [Test]
@@ -40,8 +40,17 @@ namespace GetUp.Tests
             RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\GetUp");
             key.SetValue("amelody", "/no/such/melody.mp3");
             key.SetValue("check1", "0");
-            this.Start();
-            Assert.AreEqual(Path.Combine(Environment.CurrentDirectory, Path.Combine("data", "amelody.mp3")), this.main.player.URL);
+            string current = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = Path.GetTempPath();
+            try
+            {
+                this.Start();
+            }
+            finally
+            {
+                Environment.CurrentDirectory = current;
+            }
+            Assert.AreEqual(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Path.Combine("data", "amelody.mp3")), this.main.player.URL);
         }
     }
 }

@@ -54,11 +54,10 @@ namespace GetUp.Tests
         [Test]
         public void StartDeletesOldExe()
         {
-            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-            Directory.CreateDirectory(folder);
-            File.WriteAllText(Path.Combine(folder, "old_getup.exe"), "");
+            string old = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "old_getup.exe");
+            File.WriteAllText(old, "");
             string current = Environment.CurrentDirectory;
-            Environment.CurrentDirectory = folder;
+            Environment.CurrentDirectory = Path.GetTempPath();
             try
             {
                 WhenShown("Get Up! 开源社区(www.sample-community.example)", delegate { Application.Exit(); });
@@ -68,7 +67,36 @@ namespace GetUp.Tests
             {
                 Environment.CurrentDirectory = current;
             }
-            Assert.IsFalse(File.Exists(Path.Combine(folder, "old_getup.exe")));
+            Assert.IsFalse(File.Exists(old));
+        }
+
+        [Test]
+        public void FailedDownloadKeepsExe()
+        {
+            // Nothing listens at UpdateUrl, so the download fails.
+            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Path.GetFileName(Application.ExecutablePath));
+            string old = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "old_getup.exe");
+            File.WriteAllText(exe, "");
+            bool failed = false;
+            WhenShown("ERROR", delegate(Form box) { failed = true; box.Close(); });
+            winUPDATE update = new winUPDATE();
+            try
+            {
+                for (int i = 0; i < 50 && !failed; i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(100);
+                }
+                Assert.IsTrue(failed);
+                Assert.IsTrue(File.Exists(exe));
+            }
+            finally
+            {
+                update.Dispose();
+                File.Delete(exe);
+                File.Delete(old);
+                File.Delete(exe + "_new_getup.exe");
+            }
         }
     }
 }

@@ -29,7 +29,7 @@ namespace GetUp
         private int month;
         public WindowsMediaPlayerClass player = new WindowsMediaPlayerClass();
         public WindowsMediaPlayerClass player2 = new WindowsMediaPlayerClass();
-        private string path = (Environment.CurrentDirectory + Path.DirectorySeparatorChar);
+        private string path = AppDomain.CurrentDomain.BaseDirectory;
         public static RegistryKeyPermissionCheck regperm = RegistryKeyPermissionCheck.ReadWriteSubTree;
         private int hour;
         private GroupBox groupBox1;
@@ -209,15 +209,17 @@ namespace GetUp
         private void timer_Tick(object sender, EventArgs e)
         {
             DateTime now = DateTime.Now;
+            // now and the alarm read as yyyyMMddHHmm numbers: once now reaches the alarm, it rings
+            bool passed = (((now.Year * 100L + now.Month) * 100 + now.Day) * 100 + now.Hour) * 100 + now.Minute >= (((this.year * 100L + this.month) * 100 + this.day) * 100 + this.hour) * 100 + this.minute;
             if (now.Year >= this.year)
             {
-                if (now.Month >= this.month)
+                if (passed || now.Month >= this.month)
                 {
-                    if (now.Day >= this.day)
+                    if (passed || now.Day >= this.day)
                     {
-                        if (now.Hour >= this.hour)
+                        if (passed || now.Hour >= this.hour)
                         {
-                            if (now.Minute >= this.minute)
+                            if (passed || now.Minute >= this.minute)
                             {
                                 base.Show();
                                 this.player.play();
