@@ -46,6 +46,41 @@ namespace GetUp.Tests
             return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
         }
 
+        /// <summary>
+        /// Runs Program.Main as the program starts, with solo (whether the mutex was new) as given.
+        /// </summary>
+        protected static void RunMain(bool solo)
+        {
+            Type program = typeof(winMAIN).Assembly.GetType("GetUp.Program");
+            FieldInfo field = program.GetField("solo", BindingFlags.Static | BindingFlags.NonPublic);
+            field.SetValue(null, solo);
+            try
+            {
+                program.GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+            }
+            finally
+            {
+                field.SetValue(null, true);
+            }
+        }
+
+        /// <summary>
+        /// Runs action with the working directory set to folder, as when the program is started from there.
+        /// </summary>
+        protected static void InFolder(string folder, Action action)
+        {
+            string current = Environment.CurrentDirectory;
+            Environment.CurrentDirectory = folder;
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Environment.CurrentDirectory = current;
+            }
+        }
+
         protected static bool Playing(WindowsMediaPlayerClass player)
         {
             return (bool)player.GetType().GetField("playing", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(player);

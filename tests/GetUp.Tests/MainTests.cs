@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using NUnit.Framework;
@@ -12,16 +11,7 @@ namespace GetUp.Tests
         [Test]
         public void StartShowsNowEventsAndTray()
         {
-            FieldInfo solo = typeof(winMAIN).Assembly.GetType("GetUp.Program").GetField("solo", BindingFlags.Static | BindingFlags.NonPublic);
-            solo.SetValue(null, false);
-            try
-            {
-                typeof(winMAIN).Assembly.GetType("GetUp.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
-            }
-            finally
-            {
-                solo.SetValue(null, true);
-            }
+            RunMain(false);
             Assert.AreEqual(0, Application.OpenForms.Count);
 
             this.Start("Dentist", "Teeth§01.02.2099§09:30");

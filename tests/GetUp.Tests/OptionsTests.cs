@@ -40,16 +40,7 @@ namespace GetUp.Tests
             RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\GetUp");
             key.SetValue("amelody", "/no/such/melody.mp3");
             key.SetValue("check1", "0");
-            string current = Environment.CurrentDirectory;
-            Environment.CurrentDirectory = Path.GetTempPath();
-            try
-            {
-                this.Start();
-            }
-            finally
-            {
-                Environment.CurrentDirectory = current;
-            }
+            InFolder(Path.GetTempPath(), delegate { this.Start(); });
             Assert.AreEqual(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Path.Combine("data", "amelody.mp3")), this.main.player.URL);
         }
     }

@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Net;
-using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -56,17 +55,8 @@ namespace GetUp.Tests
         {
             string old = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "old_getup.exe");
             File.WriteAllText(old, "");
-            string current = Environment.CurrentDirectory;
-            Environment.CurrentDirectory = Path.GetTempPath();
-            try
-            {
-                WhenShown("Get Up! 开源社区(www.sample-community.example)", delegate { Application.Exit(); });
-                typeof(winMAIN).Assembly.GetType("GetUp.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
-            }
-            finally
-            {
-                Environment.CurrentDirectory = current;
-            }
+            WhenShown("Get Up! 开源社区(www.sample-community.example)", delegate { Application.Exit(); });
+            InFolder(Path.GetTempPath(), delegate { RunMain(true); });
             Assert.IsFalse(File.Exists(old));
         }
 
