@@ -212,7 +212,7 @@ namespace GetUp
                 }
                 if (!bThereIsSameEvent)
                 {
-                    this.mainWIN.btnAddEvent();
+                    this.mainWIN.AddEvent();
                     this.Close();
                 }
                 else

@@ -178,7 +178,7 @@ namespace GetUp
             this.boxEVENTS.Items.AddRange(this.regevt.GetValueNames());
         }
 
-        public void btnAddEvent()
+        public void AddEvent()
         {
             try
             {
@@ -297,25 +297,25 @@ namespace GetUp
         {
             if (val == 1)
             {
-                this.boxDAY.Text = this.Round(DateTime.Now.Day.ToString());
-                this.boxYEAR.Text = this.Round(DateTime.Now.Year.ToString());
-                this.boxHOUR.Text = this.Round(DateTime.Now.Hour.ToString());
-                this.boxMINUTE.Text = this.Round(DateTime.Now.Minute.ToString());
+                this.boxDAY.Text = this.TwoDigits(DateTime.Now.Day.ToString());
+                this.boxYEAR.Text = this.TwoDigits(DateTime.Now.Year.ToString());
+                this.boxHOUR.Text = this.TwoDigits(DateTime.Now.Hour.ToString());
+                this.boxMINUTE.Text = this.TwoDigits(DateTime.Now.Minute.ToString());
                 this.boxMONTH.SelectedIndex = DateTime.Now.Month - 1;
             }
             else if (val == 2)
             {
-                this.tray_arm_date.Text = this.Round(DateTime.Now.Day.ToString()) + "." + this.Round(DateTime.Now.Month.ToString()) + "." + this.Round(DateTime.Now.Year.ToString());
-                this.tray_arm_time.Text = this.Round(DateTime.Now.Hour.ToString()) + ":" + this.Round(DateTime.Now.Minute.ToString());
+                this.tray_arm_date.Text = this.TwoDigits(DateTime.Now.Day.ToString()) + "." + this.TwoDigits(DateTime.Now.Month.ToString()) + "." + this.TwoDigits(DateTime.Now.Year.ToString());
+                this.tray_arm_time.Text = this.TwoDigits(DateTime.Now.Hour.ToString()) + ":" + this.TwoDigits(DateTime.Now.Minute.ToString());
             }
             else if (val == 3)
             {
-                this.win_EVENTS.box_evt_date.Text = this.Round(DateTime.Now.Day.ToString()) + "." + this.Round(DateTime.Now.Month.ToString()) + "." + this.Round(DateTime.Now.Year.ToString());
-                this.win_EVENTS.box_evt_time.Text = this.Round(DateTime.Now.Hour.ToString()) + ":" + this.Round(DateTime.Now.Minute.ToString());
+                this.win_EVENTS.box_evt_date.Text = this.TwoDigits(DateTime.Now.Day.ToString()) + "." + this.TwoDigits(DateTime.Now.Month.ToString()) + "." + this.TwoDigits(DateTime.Now.Year.ToString());
+                this.win_EVENTS.box_evt_time.Text = this.TwoDigits(DateTime.Now.Hour.ToString()) + ":" + this.TwoDigits(DateTime.Now.Minute.ToString());
             }
         }
 
-        public string Round(string val)
+        public string TwoDigits(string val)
         {
             if (val.Length < 2)
             {
@@ -324,7 +324,7 @@ namespace GetUp
             return val;
         }
 
-        public string Round2(string val)
+        public string ThreeDigits(string val)
         {
             if (val.Length >= 3)
             {
@@ -458,7 +458,7 @@ namespace GetUp
                         win_Events.box_evt_time.Text = this.GetData("time", this.vEventsTitle[number]);
                         win_Events.box_evt_TITLE.Text = this.vEventsTitle[number];
                         win_Events.box_evt_MESSAGE.Text = this.GetData("message", this.vEventsTitle[number]);
-                        this.regevt.SetValue(this.vEventsTitle[number] + " - COMPLETE", this.GetData("message", this.vEventsTitle[number]) + "§" + this.Round(dt.Day.ToString()) + "." + this.Round(dt.Month.ToString()) + "." + this.Round((dt.Year + 5).ToString()) + "§" + this.GetData("time", this.vEventsTitle[number]));
+                        this.regevt.SetValue(this.vEventsTitle[number] + " - COMPLETE", this.GetData("message", this.vEventsTitle[number]) + "§" + this.TwoDigits(dt.Day.ToString()) + "." + this.TwoDigits(dt.Month.ToString()) + "." + this.TwoDigits((dt.Year + 5).ToString()) + "§" + this.GetData("time", this.vEventsTitle[number]));
                         this.regevt.DeleteValue(this.vEventsTitle[number]);
                         this.SyncEvents();
                         this.player2.play();
