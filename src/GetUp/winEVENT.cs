@@ -247,7 +247,7 @@ namespace GetUp
             }
             if (this.type == 0)
             {
-                if ((((this.vOriginalData[0] != this.box_evt_TITLE.Text) | (this.vOriginalData[1] != this.box_evt_MESSAGE.Text)) | (this.vOriginalData[2] != this.box_evt_date.Text)) | (this.vOriginalData[3] != this.box_evt_time.Text))
+                if (this.vOriginalData[0] != this.box_evt_TITLE.Text || this.vOriginalData[1] != this.box_evt_MESSAGE.Text || this.vOriginalData[2] != this.box_evt_date.Text || this.vOriginalData[3] != this.box_evt_time.Text)
                 {
                     this.UpdateEvent();
                 }

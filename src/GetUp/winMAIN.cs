@@ -264,7 +264,7 @@ namespace GetUp
             else if (val == 1)
             {
                 this.day = Convert.ToInt32(this.boxDAY.Text);
-                this.month = Convert.ToInt32(this.boxMONTH.SelectedIndex + 1);
+                this.month = this.boxMONTH.SelectedIndex + 1;
                 this.year = Convert.ToInt32(this.boxYEAR.Text);
                 this.hour = Convert.ToInt32(this.boxHOUR.Text);
                 this.minute = Convert.ToInt32(this.boxMINUTE.Text);

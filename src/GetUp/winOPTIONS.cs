@@ -16,12 +16,10 @@ namespace GetUp
 
         private void btn_opt_OK_Click(object sender, EventArgs e)
         {
-            string str_amelody = boxAMELODY.Text;
-            string str_emelody = boxEMELODY.Text;
             if (chkAMELODY.Checked == false && boxAMELODY.Text.Length > 2)
             {
                 mainWIN.Register(0);
-                mainWIN.registry.SetValue("amelody", str_amelody, Microsoft.Win32.RegistryValueKind.String);
+                mainWIN.registry.SetValue("amelody", boxAMELODY.Text, Microsoft.Win32.RegistryValueKind.String);
                 mainWIN.registry.SetValue("check1", "0", Microsoft.Win32.RegistryValueKind.String);
             }
             else
@@ -31,7 +29,7 @@ namespace GetUp
             if (chkEMELODY.Checked == false && boxEMELODY.Text.Length > 2)
             {
                 mainWIN.Register(0);
-                mainWIN.registry.SetValue("emelody", str_emelody, Microsoft.Win32.RegistryValueKind.String);
+                mainWIN.registry.SetValue("emelody", boxEMELODY.Text, Microsoft.Win32.RegistryValueKind.String);
                 mainWIN.registry.SetValue("check2", "0", Microsoft.Win32.RegistryValueKind.String);
             }
             else
