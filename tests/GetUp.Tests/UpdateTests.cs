@@ -11,6 +11,18 @@ namespace GetUp.Tests
     [TestFixture]
     public class UpdateTests : GetUpTest
     {
+        /// <summary>
+        /// Handles the window messages for up to tenths tenths of a second, until done says so.
+        /// </summary>
+        private static void Pump(int tenths, Func<bool> done)
+        {
+            for (int i = 0; i < tenths && !done(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(100);
+            }
+        }
+
         private bool AskedToUpdate(string served)
         {
             HttpListener server = new HttpListener();
@@ -28,11 +40,7 @@ namespace GetUp.Tests
             try
             {
                 this.Start();
-                for (int i = 0; i < 30 && !asked; i++)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(100);
-                }
+                Pump(30, delegate { return asked; });
             }
             finally
             {
@@ -72,11 +80,7 @@ namespace GetUp.Tests
             winUPDATE update = new winUPDATE();
             try
             {
-                for (int i = 0; i < 50 && !failed; i++)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(100);
-                }
+                Pump(50, delegate { return failed; });
                 Assert.IsTrue(failed);
                 Assert.IsTrue(File.Exists(exe));
             }
